@@ -8,7 +8,7 @@ namespace IxvaTix
 {
     public class clsInfo
     {
-        public string OSVersion = Environment.OSVersion.VersionString.Substring(0, 24);
+        public string OSVersion = Environment.OSVersion.VersionString.Substring(0, Math.Min(24, Environment.OSVersion.VersionString.Length));
         public string CurrentDriveLetter = Environment.CurrentDirectory.Substring(0, 2);
         public string UserName = Environment.UserName;
         public string OriginalDir = Environment.CurrentDirectory.Substring(0, 2) + "\\Program Files\\IxviNex Backup";
