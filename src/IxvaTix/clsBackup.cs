@@ -112,6 +112,8 @@ namespace IxvaTix
                     break;
                 default:
                     MessageBox.Show("Please select a valid backup type!", "IxviNex Backup", MessageBoxButtons.OK);
+                    info.ChangeBackupStatus(main, "Start Backup");
+                    info.HideProgress(progress);
                     break;
             }
 
@@ -251,8 +253,8 @@ namespace IxvaTix
                     DirectoryInfo SubDir = new DirectoryInfo(Dirs[i]);
                     // Skipping the destination keeps the size count from including the backup
                     // output when the destination lies inside a source folder. The comparison is
-                    // exact and case-sensitive against the already-suffixed DestinationDir.
-                    if (!SubDir.FullName.Equals(DestinationDir))
+                    // exact and case-sensitive against the full path of the already-suffixed DestinationDir.
+                    if (!SubDir.FullName.Equals(Path.GetFullPath(DestinationDir)))
                     {
                         GetDirSize(SubDir.FullName);
                     }
@@ -317,7 +319,7 @@ namespace IxvaTix
                     // Same exclusion as in GetDirSize, so the copy never recurses into its own
                     // output. Both methods must use the same rule, or the totals and the progress
                     // will disagree.
-                    if (!SubDir.FullName.Equals(DestinationDir))
+                    if (!SubDir.FullName.Equals(Path.GetFullPath(DestinationDir)))
                     {
                         CopyDirectory(SubDir.FullName, DestDir + "\\" + SubDir.Name);
                     }

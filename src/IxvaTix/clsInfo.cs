@@ -66,7 +66,7 @@ namespace IxvaTix
             {
                 di = drives[i];
 
-                if (di.Name.Equals(CurrentDriveLetter + "\\"))
+                if (di.Name.Equals(Path.GetPathRoot(Environment.CurrentDirectory))) // "C:\" on Windows, "/" under Mono.
                 {
                     return di.AvailableFreeSpace;
                 }

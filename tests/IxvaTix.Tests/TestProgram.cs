@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -11,26 +13,71 @@ using IxvaTix;
 namespace IxvaTix.Tests
 {
     /// <summary>
-    /// Starts the program through its own entry point on a thread of its own and reaches its windows.
+    /// Starts the program through its own entry point and reaches its windows. Every start runs on one thread:
+    /// Mono's WindowsFormsSynchronizationContext sends to the thread that made the first control in the process.
     /// </summary>
     public sealed class TestProgram : IDisposable
     {
+        static readonly BlockingCollection<Action> UiWork = new BlockingCollection<Action>();
         public frmMain Main;
-        Thread UiThread;
+        ManualResetEvent Ended = new ManualResetEvent(false);
         Exception Failure;
 
-        public TestProgram()
+        static TestProgram()
         {
-            Application.ThreadException += Failed; // What the program's UI thread throws fails the test.
-            UiThread = new Thread(() =>
+            BlockingCollection<Action> Queue = UiWork; // The thread must not wait on this class's static constructor.
+            Thread UiThread = new Thread(() =>
             {
-                try { typeof(frmMain).Assembly.EntryPoint.Invoke(null, null); }
-                catch (Exception ex) { Failure = ex; }
+                foreach (Action Work in Queue.GetConsumingEnumerable())
+                    Work();
             });
+            UiThread.IsBackground = true;
             UiThread.SetApartmentState(ApartmentState.STA);
             UiThread.Start();
+            OnUiThread(() => new Control().Dispose());
+        }
+
+        /// <summary>
+        /// Runs the code on the program's thread while no program runs, and waits for it.
+        /// </summary>
+        public static void OnUiThread(Action Code)
+        {
+            Exception Error = null;
+            ManualResetEvent Done = new ManualResetEvent(false);
+            UiWork.Add(() =>
+            {
+                try { Code(); }
+                catch (Exception ex) { Error = ex; }
+                Done.Set();
+            });
+            Done.WaitOne();
+            if (Error != null)
+                throw new Exception("The code threw", Error);
+        }
+
+        public TestProgram(bool KeepSettings = false)
+        {
+            Application.ThreadException += Failed; // What the program's UI thread throws fails the test.
+            UiWork.Add(() =>
+            {
+                try
+                {
+                    if (!KeepSettings)
+                        File.Delete(new clsInfo().SettingsDir);
+                    typeof(frmMain).Assembly.EntryPoint.Invoke(null, null);
+                }
+                catch (Exception ex) { Failure = ex; }
+                Ended.Set();
+            });
             WaitFor(() => Failure != null || ((Main = (frmMain)FindForm("frmMain")) != null && Main.Visible));
             ThrowFailure();
+            // Under Mono the window reads as visible while it is still being shown; the program is started once
+            // its message loop goes idle.
+            ManualResetEvent Idle = new ManualResetEvent(false);
+            EventHandler OnIdle = null;
+            OnIdle = (sender, e) => { Application.Idle -= OnIdle; Idle.Set(); };
+            Ui(() => Application.Idle += OnIdle);
+            Idle.WaitOne();
         }
 
         void Failed(object sender, ThreadExceptionEventArgs e)
@@ -74,6 +121,35 @@ namespace IxvaTix.Tests
             return (T)Main.Controls.Find(Name, true)[0];
         }
 
+        public void Click(string Button)
+        {
+            Ui(() => Control<Button>(Button).PerformClick());
+        }
+
+        /// <summary>
+        /// Sets the backup type, the destination and the subdirectory box as the user does.
+        /// </summary>
+        public void Choose(int BackupType, string Destination, bool IncludeSubdirectories)
+        {
+            Ui(() =>
+            {
+                Main.cmbBackupType.SelectedIndex = BackupType;
+                Control<TextBox>("txtDestination").Text = Destination;
+                Control<CheckBox>("chkIncludeSubdirectories").Checked = IncludeSubdirectories;
+            });
+        }
+
+        /// <summary>
+        /// Starts a backup and waits until it is complete and the button reads "Start Backup" again.
+        /// </summary>
+        public void RunBackup(MessageBoxCloser Closer)
+        {
+            int Done = Closer.Count("Backup Complete!");
+            Click("btnStartBackup");
+            WaitFor(() => Closer.Count("Backup Complete!") > Done);
+            WaitFor(() => Ui(() => Main.btnStartBackup.Text) == "Start Backup");
+        }
+
         public static void WaitFor(Func<bool> Condition, int Seconds = 30)
         {
             DateTime End = DateTime.Now.AddSeconds(Seconds);
@@ -90,7 +166,14 @@ namespace IxvaTix.Tests
             Application.ThreadException -= Failed;
             if (Failure == null)
                 Ui(() => Main.Close());
-            UiThread.Join(10000);
+            Ended.WaitOne(10000);
+            // The process would end here. The windows that stay open (the progress window cancels its own closing)
+            // are disposed, so that the next test finds only its own.
+            OnUiThread(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    f.Dispose();
+            });
             ThrowFailure();
         }
     }
@@ -137,9 +220,9 @@ namespace IxvaTix.Tests
             get { lock (Texts) return Texts.ToArray(); }
         }
 
-        public void WaitFor(string Start, int Seconds = 30)
+        public int Count(string Start)
         {
-            TestProgram.WaitFor(() => Seen.Any(t => t.StartsWith(Start)), Seconds);
+            return Seen.Count(t => t.StartsWith(Start));
         }
 
         public void Dispose()
