@@ -150,6 +150,14 @@ namespace IxvaTix.Tests
             WaitFor(() => Ui(() => Main.btnStartBackup.Text) == "Start Backup");
         }
 
+        /// <summary>
+        /// Tells whether the program's message loop has ended within the given seconds.
+        /// </summary>
+        public bool HasEnded(int Seconds)
+        {
+            return Ended.WaitOne(Seconds * 1000);
+        }
+
         public static void WaitFor(Func<bool> Condition, int Seconds = 30)
         {
             DateTime End = DateTime.Now.AddSeconds(Seconds);
@@ -164,9 +172,9 @@ namespace IxvaTix.Tests
         public void Dispose()
         {
             Application.ThreadException -= Failed;
-            if (Failure == null)
+            if (Failure == null && !HasEnded(0))
                 Ui(() => Main.Close());
-            Ended.WaitOne(10000);
+            HasEnded(10);
             // The process would end here. The windows that stay open (the progress window cancels its own closing)
             // are disposed, so that the next test finds only its own.
             OnUiThread(() =>
