@@ -89,7 +89,7 @@ namespace IxvaTix.Tests
         {
             string Drive = Environment.CurrentDirectory.Substring(0, 2);
             string User = Drive + "/Documents and Settings/" + Environment.UserName;
-            bool Made = !Directory.Exists(User);
+            string[] Made = new[] { "Desktop", "Favorites" }.Where(f => !Directory.Exists(User + "/" + f)).ToArray();
             MakeFiles(User, "Desktop/d.txt", "Favorites/f.txt");
             try
             {
@@ -99,16 +99,18 @@ namespace IxvaTix.Tests
                     Program.Choose(0, Temp + "/Destination", false);
                     Program.RunBackup(Closer);
 
+                    // Each of the three folders that exists is listed; "My Documents" is there only if it was before.
                     string Listed = Drive + "\\Documents and Settings\\" + Environment.UserName + "\\";
-                    Assert.Equal(new object[] { Listed + "Desktop", Listed + "Favorites" }, Program.Ui(() => Program.Main.lstDirList.Items.Cast<object>().ToArray()));
+                    Assert.Equal(new[] { "Desktop", "My Documents", "Favorites" }.Where(f => Directory.Exists(User + "/" + f)).Select(f => Listed + f),
+                        Program.Ui(() => Program.Main.lstDirList.Items.Cast<string>().ToArray()));
                     Assert.True(File.Exists(Temp + "/Destination/" + BackupName + "/Desktop/d.txt"));
                     Assert.True(File.Exists(Temp + "/Destination/" + BackupName + "/Favorites/f.txt"));
                 }
             }
             finally
             {
-                if (Made)
-                    Directory.Delete(User, true);
+                foreach (string f in Made)
+                    Directory.Delete(User + "/" + f, true);
             }
         }
 
