@@ -85,7 +85,7 @@ namespace IxvaTix.Tests
             Failure = e.Exception;
         }
 
-        public void ThrowFailure()
+        void ThrowFailure()
         {
             if (Failure != null)
                 throw new Exception("The program threw", Failure);
