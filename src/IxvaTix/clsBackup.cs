@@ -227,9 +227,16 @@ namespace IxvaTix
         /// <param name="Dir">The Directory.</param> the source dir.
         public void GetDirSize(string Dir)
         {
-            // GetFiles is outside the try, so an unreadable top-level source folder throws on the
-            // worker thread. Subfolder failures are swallowed by the caller's catch.
-            string[] Files = Directory.GetFiles(Dir);
+            // A folder that cannot be read is left out of the size; CopyDirectory reports it in the log.
+            string[] Files;
+            try
+            {
+                Files = Directory.GetFiles(Dir);
+            }
+            catch
+            {
+                return;
+            }
             for (int i = 0; i < Files.Length; i++)
             {
                 try
@@ -270,11 +277,26 @@ namespace IxvaTix
         /// <param name="DestDir">The dest dir.</param> the destination.
         public void CopyDirectory(string DirName, string DestDir)
         {
-            if (!Directory.Exists(DestDir))
+            // A folder that cannot be read or made is reported in the log, and the backup goes on
+            // with the next one.
+            string[] Files;
+            try
             {
-                Directory.CreateDirectory(DestDir);
+                if (!Directory.Exists(DestDir))
+                {
+                    Directory.CreateDirectory(DestDir);
+                }
+                Files = Directory.GetFiles(DirName);
             }
-            string[] Files = Directory.GetFiles(DirName);
+            catch (Exception ex)
+            {
+                if (!(ex is ThreadAbortException))
+                {
+                    DisplayText = "- Error: " + ex.Message + "\n";
+                    context.Send(delegate { info.UpdateProgressTextBox(this, progress, 0, true); }, null);
+                }
+                return;
+            }
             for (int i = 0; i < Files.Length; i++)
             {
                 try
@@ -293,10 +315,9 @@ namespace IxvaTix
                 catch (Exception ex)
                 {
                     FileInfo File = new FileInfo(Files[i]);
-                    // An abort from CancelBackup surfaces here as an exception. The message check
-                    // keeps the cancellation from being logged as a copy error, and it depends on
-                    // the runtime's English message text.
-                    if (!ex.Message.Equals("Thread was being aborted."))
+                    // An abort from CancelBackup surfaces here as an exception. The type check
+                    // keeps the cancellation from being logged as a copy error.
+                    if (!(ex is ThreadAbortException))
                     {
                         DisplayText = "- Error: " + ex.Message + "\n";
                         context.Send(delegate { info.UpdateProgressTextBox(this, progress, 0, true); }, null);

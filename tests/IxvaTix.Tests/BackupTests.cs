@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -141,6 +143,62 @@ namespace IxvaTix.Tests
                 Thread.Sleep(1000);
                 Assert.Equal(Copied, Directory.GetFiles(Copy).Length);
                 Assert.True(Copied < 40);
+            }
+        }
+
+        [DllImport("libc")]
+        static extern int setfsuid(int Uid);
+
+        [DllImport("libc")]
+        static extern int chmod(string Path, int Mode);
+
+        [Fact]
+        public void FoldersThatCannotBeReadOrMadeAreReportedAndTheRestIsCopied()
+        {
+            string First = MakeFiles(Temp + "/First", "a.txt", "Locked/b.txt");
+            string Second = MakeFiles(Temp + "/Second", "c.txt");
+            string Third = MakeFiles(Temp + "/Third", "d.txt");
+            Directory.CreateDirectory(Temp + "/Destination");
+            Directory.CreateDirectory(Temp + "/Closed");
+            chmod(First + "/Locked", 0);
+            chmod(Second, 0);
+            chmod(Temp + "/Destination", Convert.ToInt32("777", 8));
+            using (MessageBoxCloser Closer = new MessageBoxCloser())
+            using (TestProgram Program = new TestProgram())
+            {
+                Program.Ui(() =>
+                {
+                    Program.Main.AddDirectory(First);
+                    Program.Main.AddDirectory(Second);
+                    Program.Main.AddDirectory(Third);
+                    string Settings = new clsInfo().SettingsDir.Replace('\\', '/');
+                    File.WriteAllText(Settings, "");
+                    chmod(Settings, Convert.ToInt32("666", 8)); // So that the start can save the settings.
+                });
+                List<string> Logs = new List<string>();
+                foreach (string Destination in new[] { Temp + "/Destination", Temp + "/Closed" })
+                {
+                    Program.Choose(1, Destination, true);
+                    Program.RunBackup(Closer, () => Program.Ui(() =>
+                    {
+                        setfsuid(65534); // The backup's thread is made now and runs as a user who may read no locked folder.
+                        try
+                        {
+                            Program.Main.btnStartBackup.PerformClick();
+                        }
+                        finally
+                        {
+                            setfsuid(0);
+                        }
+                    }));
+                    Logs.Add(Program.Ui(() => ((frmBackupProgress)TestProgram.FindForm("frmBackupProgress")).txtProgress.Text));
+                }
+
+                Assert.Contains("- Error: Access to the path '" + First + "/Locked' is denied.", Logs[0]);
+                Assert.Contains("- Error: Access to the path '" + Second + "' is denied.", Logs[0]);
+                Assert.Contains("- Error: Access to the path '" + Temp + "/Closed/" + BackupName + "/Third' is denied.", Logs[1]);
+                Assert.True(File.Exists(Temp + "/Destination/" + BackupName + "/First/a.txt"));
+                Assert.True(File.Exists(Temp + "/Destination/" + BackupName + "/Third/d.txt"));
             }
         }
 

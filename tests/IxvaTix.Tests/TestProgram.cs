@@ -140,12 +140,13 @@ namespace IxvaTix.Tests
         }
 
         /// <summary>
-        /// Starts a backup and waits until it is complete and the button reads "Start Backup" again.
+        /// Starts a backup, with the Start button or as Start says, and waits until it is complete and the button
+        /// reads "Start Backup" again.
         /// </summary>
-        public void RunBackup(MessageBoxCloser Closer)
+        public void RunBackup(MessageBoxCloser Closer, Action Start = null)
         {
             int Done = Closer.Count("Backup Complete!");
-            Click("btnStartBackup");
+            (Start ?? (() => Click("btnStartBackup")))();
             WaitFor(() => Closer.Count("Backup Complete!") > Done);
             WaitFor(() => Ui(() => Main.btnStartBackup.Text) == "Start Backup");
         }
