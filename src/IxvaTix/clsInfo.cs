@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Net;
 using System.IO;
+using System.Globalization;
 
 namespace IxvaTix
 {
@@ -188,7 +189,7 @@ namespace IxvaTix
             {
                 if (!e.Cancelled && e.Error == null)
                 {
-                    TempVersionNum = Convert.ToDouble(e.Result.Trim());
+                    TempVersionNum = Convert.ToDouble(e.Result.Trim(), CultureInfo.InvariantCulture); // The site writes the version with a dot.
                     if (TempVersionNum > VersionNum)
                     {
                         DialogResult YesNo = MessageBox.Show("An update is available for the IxviNex Backup. Would you like to update your software now?", "IxviNex Backup Update", MessageBoxButtons.YesNo);
@@ -209,7 +210,7 @@ namespace IxvaTix
 
                             downloader.DownloadProgressChanged += new DownloadProgressChangedEventHandler(UpdateDownloadProgress);
                             downloader.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(UpdateDownloadCompleted);
-                            downloader.DownloadFileAsync(new Uri("http://www.noprobsoftware.example/updates/IxvaTix/IxviNex Backup v" + TempVersionNum + ".exe"), Application.StartupPath + "\\IxviNex Backup v" + TempVersionNum + ".exe");
+                            downloader.DownloadFileAsync(new Uri("http://www.noprobsoftware.example/updates/IxvaTix/IxviNex Backup v" + TempVersionNum.ToString(CultureInfo.InvariantCulture) + ".exe"), Application.StartupPath + "\\IxviNex Backup v" + TempVersionNum.ToString(CultureInfo.InvariantCulture) + ".exe");
                         }
                         else
                         {
@@ -247,10 +248,16 @@ namespace IxvaTix
             catch { }
         }
 
-        private void UpdateDownloadCompleted(object sender, EventArgs e) // Updates the IxviNex Backup application.
+        private void UpdateDownloadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e) // Updates the IxviNex Backup application.
         {
+            if (e.Cancelled || e.Error != null) // The download failed: the program goes on, and offers the update again at the next start.
+            {
+                MessageBox.Show("The update could not be downloaded. Please try again later.", "IxviNex Backup Update", MessageBoxButtons.OK);
+                return;
+            }
+
             MessageBox.Show("Update successful! The IxviNex Backup will now close. The updated IxviNex Backup is named " +
-                "IxviNex Backup v" + TempVersionNum + " and is located in the same directory as your current IxviNex Backup application."
+                "IxviNex Backup v" + TempVersionNum.ToString(CultureInfo.InvariantCulture) + " and is located in the same directory as your current IxviNex Backup application."
                 , "IxviNex Backup Update", MessageBoxButtons.OK);
 
             if (!File.Exists(UpdateDir))

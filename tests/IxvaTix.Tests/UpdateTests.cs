@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -20,6 +21,7 @@ namespace IxvaTix.Tests
         readonly IWebProxy FormerProxy = WebRequest.DefaultWebProxy;
         readonly List<string> Requests = new List<string>();
         volatile string Version = "1.1";
+        volatile bool ProgramServed = true;
         string UpdateDir;
 
         public UpdateTests()
@@ -32,7 +34,8 @@ namespace IxvaTix.Tests
         }
 
         /// <summary>
-        /// Answers the version file with Version and any other file with a few bytes of program.
+        /// Answers the version file with Version, version 1.1's program with a few bytes while ProgramServed, and
+        /// anything else with 404.
         /// </summary>
         void Serve()
         {
@@ -47,8 +50,9 @@ namespace IxvaTix.Tests
                         string Request = Reader.ReadLine();
                         while (!string.IsNullOrEmpty(Reader.ReadLine())) { }
                         lock (Requests) Requests.Add(Request);
-                        byte[] Body = Encoding.ASCII.GetBytes(Request.Contains("/updates/ixvatixupdate.txt") ? Version : "program");
-                        byte[] Head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + Body.Length + "\r\nConnection: close\r\n\r\n");
+                        bool Found = Request.Contains("/updates/ixvatixupdate.txt") || (ProgramServed && Request.Contains("/updates/IxvaTix/IxviNex%20Backup%20v1.1.exe"));
+                        byte[] Body = Encoding.ASCII.GetBytes(!Found ? "" : Request.Contains(".txt") ? Version : "program");
+                        byte[] Head = Encoding.ASCII.GetBytes("HTTP/1.1 " + (Found ? "200 OK" : "404 Not Found") + "\r\nContent-Length: " + Body.Length + "\r\nConnection: close\r\n\r\n");
                         Stream.Write(Head, 0, Head.Length);
                         Stream.Write(Body, 0, Body.Length);
                     }
@@ -99,20 +103,32 @@ namespace IxvaTix.Tests
         public void UpdateDownloadsTheNewVersionAndEndsTheProgram()
         {
             string Download = Application.StartupPath + "/IxviNex Backup v1.1.exe";
+            CultureInfo Former = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE"); // Writes 1.1 as "1,1".
+            ProgramServed = false;
             try
             {
                 using (MessageBoxCloser Closer = new MessageBoxCloser { Answer = DialogResult.Yes })
                 using (TestProgram Program = new TestProgram())
                 {
+                    // The download fails: the program says so and goes on.
+                    TestProgram.WaitFor(() => Closer.Count("The update could not be downloaded.") == 1);
+                    Assert.False(Program.HasEnded(1));
+                    Assert.False(File.Exists(UpdateDir));
+
+                    ProgramServed = true;
+                    Program.Click("btnAbout");
+                    Program.Ui(() => ((Button)TestProgram.FindForm("frmInfo").Controls.Find("btnUpdate", true)[0]).PerformClick());
                     Assert.True(Program.HasEnded(30));
                     Assert.Equal("program", File.ReadAllText(Download));
                     Assert.Equal("IxviNex Backup - 100%", Program.Main.Text);
-                    Assert.StartsWith("Update successful!", Closer.Seen[2]);
+                    Assert.Contains("named IxviNex Backup v1.1 and", Closer.Seen[5]);
                     Assert.Equal("Prompt for update: No", File.ReadAllText(UpdateDir));
                 }
             }
             finally
             {
+                CultureInfo.DefaultThreadCurrentCulture = Former;
                 File.Delete(Download);
             }
         }
