@@ -58,7 +58,7 @@ namespace IxvaTix
             }
         }
 
-        private long GetDriveFreeSpace() // Get the amount of space left on the user's disk.
+        private long GetDriveFreeSpace(string Dir) // Get the amount of space left on the disk that holds Dir.
         {
             DriveInfo di;
             DriveInfo[] drives = DriveInfo.GetDrives();
@@ -67,7 +67,7 @@ namespace IxvaTix
             {
                 di = drives[i];
 
-                if (di.Name.Equals(Path.GetPathRoot(Environment.CurrentDirectory))) // "C:\" on Windows, "/" under Mono.
+                if (di.Name.Equals(Path.GetPathRoot(Path.GetFullPath(Dir)))) // "D:\" for D:\Backup on Windows, "/" under Mono.
                 {
                     return di.AvailableFreeSpace;
                 }
@@ -99,7 +99,7 @@ namespace IxvaTix
             progress.lblTypeBackup.Text = GetBackupType(backup.BackupTypeNum);
             progress.lblSizeBackup.Text = Result + " GB (" + size + " MB)";
 
-            size = ConvertToMB(GetDriveFreeSpace()); // Convert the remaining disk space to bytes to get it in MB.
+            size = ConvertToMB(GetDriveFreeSpace(backup.DestinationDir)); // Convert the remaining disk space to bytes to get it in MB.
             Result = ConvertMBToGB(size) - element; // Get the remaing disk space result.
             progress.lblSpaceDisk.Text = Result + " GB";
 

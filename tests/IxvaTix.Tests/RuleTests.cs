@@ -66,6 +66,7 @@ namespace IxvaTix.Tests
                     Backup.BackupThread = new Thread(() => { });
                     Backup.BackupThread.Start();
                     Backup.BackupThread.Join();
+                    Backup.DestinationDir = Path.GetTempPath();
                     Main.btnStartBackup.Text = "Cancel Backup";
 
                     Backup.OriginalDirSize = 1 << 20;
