@@ -155,7 +155,7 @@ namespace IxvaTix
             double Result = ConvertMBToGB(size); // Convert the MB to GB.
             OriginalPercentage = Math.Round(OriginalPercentage, 2);
 
-            if (OriginalPercentage > 100) // Set the percentage to 100% if it's any greater.
+            if (OriginalPercentage > 100 || double.IsNaN(OriginalPercentage)) // Set the percentage to 100% if it's any greater, or if there was nothing to copy.
                 OriginalPercentage = 100;
 
             progress.ProgressBar.Value = (int)OriginalPercentage;
@@ -276,7 +276,7 @@ namespace IxvaTix
         {
             try
             {
-                foreach (Form frm in Application.OpenForms) // Close and dispose and OpenForms.
+                foreach (Form frm in new System.Collections.ArrayList(Application.OpenForms)) // Close and dispose and OpenForms. A copy is walked, since each Dispose takes the form out of OpenForms.
                 {
                     frm.Dispose();
                     frm.Close();
