@@ -73,7 +73,8 @@ namespace IxvaTix
                 }
             }
 
-            return 0;
+            // A destination on no listed drive, such as a network share, is checked against the working folder's drive, as before.
+            return Dir.Equals(Environment.CurrentDirectory) ? 0 : GetDriveFreeSpace(Environment.CurrentDirectory);
         }
 
         public void UpdateProgressTextBox(clsBackup backup, frmBackupProgress progress, int RemoveLength=0, bool ShouldScroll=true)
