@@ -95,13 +95,13 @@ namespace IxvaTix
         {
             double size = ConvertToMB(backup.OriginalDirSize); // Convert the directory size to bytes to get it in MB.
             double Result = ConvertMBToGB(size); // Convert the MB to GB to get it in GB.
-            double element = Result; // Get the result.
+            double BackupSize = Result; // Keep the backup size in GB.
 
             progress.lblTypeBackup.Text = GetBackupType(backup.BackupTypeNum);
             progress.lblSizeBackup.Text = Result + " GB (" + size + " MB)";
 
             size = ConvertToMB(GetDriveFreeSpace(backup.DestinationDir)); // Convert the remaining disk space to bytes to get it in MB.
-            Result = ConvertMBToGB(size) - element; // Get the remaing disk space result.
+            Result = ConvertMBToGB(size) - BackupSize; // Get the remaing disk space result.
             progress.lblSpaceDisk.Text = Result + " GB";
 
             progress.lblBackupLocation.Text = backup.DestinationDir;
